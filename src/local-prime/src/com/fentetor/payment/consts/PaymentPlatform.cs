@@ -3,7 +3,7 @@
 /// </summary>
 public enum PaymentPlatform
 {
-    IOS_AppleAppStore,
+    IOS_AppStore,
     IOS_Alipay,
     Android_ChinaTelecom, //中国电信渠道
     Android_ChinaMobile, //中国移动渠道

@@ -145,8 +145,12 @@ namespace UnityEngine
 
 		internal static void DestroyNow(Object target)
 		{
+			if (target.m_bDestroyed)
+			{
+				return;
+			}
 			GameObject obj = target as GameObject;
-			if (obj == null)
+			if ((object)obj == null)
 			{
 				Component component = (Component)target;
 				component.m_bDestroyed = true;

@@ -41,6 +41,7 @@ public class ShootCoinScript : MonoBehaviour {
 
 	void Awake () {
 		m_Time = m_fDelTime + 0.1f;
+		NormalCoinStack_Singleton.Instance.setCoinObj(m_goldPerf);
 		gameObject.audio.volume = PlayerProperties.getCurrentAudio_Volume ();
 		m_scSkill = m_oSkillEffect.GetComponent<Effect_Skill_Script>();
 		foreach(AnimationState state in  m_objPtrAnimation.animation)

@@ -12,6 +12,7 @@ public abstract class GameTest
 		Host.Clear();
 		SaveFileManager_Script.ResetSave();
 		UICamera.selectedObject = null;
+		PaymentManager.CurrentPaymentPlatform = PaymentPlatform.UnAvailable;
 		NormalCoinStack_Singleton.Instance.Clear();
 		FiveCoinStack_Singleton.Instance.Clear();
 		TenCoinStack_Singleton.Instance.Clear();

@@ -48,6 +48,11 @@ namespace UnityEngine
 	{
 		private List<AnimationState> m_listStates = new List<AnimationState>();
 		private AnimationClip m_clip;
+		private bool m_bOn;
+
+		// Unity's "Play Automatically": the default clip plays each time the animation comes on. The editor checks it
+		// by default; here it is off unless the level's builder sets it as the scene has it.
+		public bool playAutomatically;
 
 		// The default clip; setting it also adds it.
 		public AnimationClip clip
@@ -123,6 +128,16 @@ namespace UnityEngine
 			return m_listStates.GetEnumerator();
 		}
 
+		// The object or the component came on or went off.
+		internal void TurnOn(bool bOn)
+		{
+			if (bOn && !m_bOn && playAutomatically)
+			{
+				Play();
+			}
+			m_bOn = bOn;
+		}
+
 		internal void Advance(float deltaTime)
 		{
 			foreach (AnimationState state in m_listStates.ToArray())
@@ -161,6 +176,7 @@ namespace UnityEngine
 				this[state.name].speed = state.speed;
 			}
 			m_clip = template.m_clip;
+			playAutomatically = template.playAutomatically;
 		}
 	}
 }

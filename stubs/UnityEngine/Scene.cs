@@ -112,6 +112,10 @@ namespace UnityEngine
 			foreach (Component component in obj.m_listComponents.ToArray())
 			{
 				MonoBehaviour script = component as MonoBehaviour;
+				if (component is Animation)
+				{
+					((Animation)component).TurnOn(obj.activeInHierarchy && ((Animation)component).enabled && !component.m_bDestroyed);
+				}
 				if (script == null)
 				{
 					continue;

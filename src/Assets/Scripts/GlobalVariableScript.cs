@@ -148,9 +148,9 @@ public static class GlobalVariableScript  {
 		
 		if(PlayerProperties.g_CurrentLVExp > iLVExp)
 		{
-			f_CalculateDamage();
 			PlayerProperties.g_CurrentLVExp -= iLVExp;
 			PlayerProperties.g_PlayerLevel += 1;
+			f_CalculateDamage();
 			g_LVMap.TryGetValue(PlayerProperties.g_PlayerLevel, out iLVExp);
 			return iLVExp;
 		}

@@ -31,6 +31,8 @@ public class DropSomethingListenerScript : MonoBehaviour {
 
 	
 	void Awake(){
+		FiveCoinStack_Singleton.Instance.setCoinObj(m_obj5Coin);
+		TenCoinStack_Singleton.Instance.setCoinObj(m_obj10Coin);
 		for(int i = 0 ; i < 10 ; ++i)
 		{
 			GameObject tempobj = (GameObject)Instantiate(m_DropEffect,gameObject.transform.position,Quaternion.identity);
@@ -471,6 +473,8 @@ public class DropSomethingListenerScript : MonoBehaviour {
 	public GameObject m_Tie_Three_Object;
 	
 	public GameObject m_obj500Coin;
+	public GameObject m_obj5Coin;
+	public GameObject m_obj10Coin;
 
 
 	public GameObject m_GreenGem;

@@ -85,7 +85,7 @@ public class UIPointDisplayScript : MonoBehaviour {
                     float secTime = (m_onFocusMin + 60) - m_lostFocusMin;
                     if (m_lostFocusMin != m_onFocusMin) {
                         secTime *= 60;
-                        secTime += (m_onFocusSec + 60) - m_lostFocusSec;
+                        secTime += (m_onFocusSec) - m_lostFocusSec;
 
                         addGold = (int)(secTime / m_nextAddGoldTime);
                     }
@@ -100,7 +100,7 @@ public class UIPointDisplayScript : MonoBehaviour {
                     float secTime = (m_onFocusMin) - m_lostFocusMin;
                     if (m_lostFocusMin != m_onFocusMin) {
                         secTime *= 60;
-                        secTime += (m_onFocusSec + 60) - m_lostFocusSec;
+                        secTime += (m_onFocusSec) - m_lostFocusSec;
 
                         addGold = (int)(secTime / m_nextAddGoldTime);
                     }

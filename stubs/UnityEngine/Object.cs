@@ -46,11 +46,6 @@ namespace UnityEngine
 			return base.GetHashCode();
 		}
 
-		public override string ToString()
-		{
-			return name;
-		}
-
 		// An active copy of the template and its children; scripts are new instances with the template's public fields,
 		// and references into the template's own hierarchy point at the copy's counterparts.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)

@@ -114,7 +114,7 @@ namespace UnityEngine
 
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray(transform.position, transform.rotation * Vector3.forward);
+			return new Ray();
 		}
 	}
 }

@@ -295,15 +295,18 @@ public class ShootScoreTests : GameTest
 		Assert.Equal("0021", coins.text);
 		Host.Step(15);
 		Assert.Equal("29", countdown.text);
+		Host.Step(600);
+		Assert.Equal("09", countdown.text);
 
-		// Away 5 min 10 s: a coin every 30 s, in the box that pauses the game until its exit is clicked.
+		// Away 5 min 10 s with the countdown part-way down: still a coin every 30 s, in the box that pauses the game
+		// until its exit is clicked.
 		ComeBackAfter(310);
 		Assert.True(m_Comeback.DialogOpend);
 		Assert.Equal("10", m_Comeback.m_objLabelCoin.GetComponent<UILabel>().text);
 		Assert.Equal(31, PlayerProperties.g_GlobalPoint);
 		Assert.Equal(0, Time.timeScale);
 		Host.Step(60);
-		Assert.Equal("29", countdown.text);
+		Assert.Equal("09", countdown.text);
 		m_Comeback.m_ExitButton.SendMessage("OnClick");
 		Assert.False(m_Comeback.DialogOpend);
 		Assert.Equal(1, Time.timeScale);

@@ -87,13 +87,13 @@ public class UIPointDisplayScript : MonoBehaviour {
                         secTime *= 60;
                         secTime += (m_onFocusSec) - m_lostFocusSec;
 
-                        addGold = (int)(secTime / m_nextAddGoldTime);
+                        addGold = (int)(secTime / 30);
                     }
                     else {
                         secTime *= 60;
                         secTime += (m_onFocusSec) - m_lostFocusSec;
 
-                        addGold = (int)(secTime / m_nextAddGoldTime);
+                        addGold = (int)(secTime / 30);
                     }
                 }
                 else {
@@ -102,13 +102,13 @@ public class UIPointDisplayScript : MonoBehaviour {
                         secTime *= 60;
                         secTime += (m_onFocusSec) - m_lostFocusSec;
 
-                        addGold = (int)(secTime / m_nextAddGoldTime);
+                        addGold = (int)(secTime / 30);
                     }
                     else {
                         secTime *= 60;
                         secTime += (m_onFocusSec) - m_lostFocusSec;
 
-                        addGold = (int)(secTime / m_nextAddGoldTime);
+                        addGold = (int)(secTime / 30);
                     }
                     
                 }

@@ -48,7 +48,7 @@ public class monsterScript : MonoBehaviour
 		float sumup = 0.0f;
 		int index = 0;
 		float rndNum = Random.value;
-		while(sumup < 1)
+		while(index < ProArray.Length - 1)
 		{
 			sumup += ProArray[index];
 			if(rndNum < sumup)

@@ -345,6 +345,9 @@ public class MainMenuTests : GameTest
 			Host.Run(0.5f);
 		}
 		AssertPage(6);
+		Host.ReleaseMouse(0);
+		Host.Run(0.5f);
+		AssertPage(6);
 
 		Click(m_HelpExit);
 		AssertPage(0);

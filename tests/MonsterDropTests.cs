@@ -230,17 +230,26 @@ public class MonsterDropTests : GameTest
 		Host.Step();
 		Assert.Equal(hp[0] - 3, monsters[0].m_CurrentHp, 4);
 		Assert.Equal(hp[1] - 1, monsters[1].m_CurrentHp, 4);
-		// Venom hits once and marks the body; later hits double until the venom time ends.
-		Hit(monsters[2], "VenomCoin");
-		Assert.Equal(hp[2] - 2, monsters[2].m_CurrentHp, 4);
+		// Venom marks the body without damage; later hits double until the venom time ends. Another part of the
+		// monster, never hit by venom, with a shorter venom time, leaves the body's venom to the body.
 		MonsterChildScript body = monsters[2].m_Child.GetComponent<MonsterChildScript>();
+		GameObject arm = Drawn("Arm", monsters[2].gameObject);
+		arm.SetActive(false);
+		arm.AddComponent<BoxCollider>();
+		MonsterChildScript part = arm.AddComponent<MonsterChildScript>();
+		part.m_Parent = monsters[2].gameObject;
+		part.m_HitEffect = body.m_HitEffect;
+		part.m_VenomTime = 1;
+		arm.SetActive(true);
+		Hit(monsters[2], "VenomCoin");
+		Assert.Equal(hp[2] - 1, monsters[2].m_CurrentHp, 4);
 		Assert.Same(body.m_MatVenom, monsters[2].m_Child.renderer.material);
 		Hit(monsters[2], "HitCoin");
-		Assert.Equal(hp[2] - 4, monsters[2].m_CurrentHp, 4);
+		Assert.Equal(hp[2] - 3, monsters[2].m_CurrentHp, 4);
 		Host.Run(body.m_VenomTime + 1);
 		Assert.Same(body.m_MatNormal, monsters[2].m_Child.renderer.material);
 		Hit(monsters[2], "HitCoin");
-		Assert.Equal(hp[2] - 5, monsters[2].m_CurrentHp, 4);
+		Assert.Equal(hp[2] - 4, monsters[2].m_CurrentHp, 4);
 	}
 
 	[Fact]

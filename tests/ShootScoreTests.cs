@@ -140,7 +140,7 @@ public class ShootScoreTests : GameTest
 	{
 		Host.Focus(false);
 		System.DateTime then = System.DateTime.Now.AddSeconds(-seconds);
-		int[] values = { then.Day, then.Hour, then.Minute, then.Second };
+		int[] values = { (int)(then.Ticks / System.TimeSpan.TicksPerDay), then.Hour, then.Minute, then.Second };
 		string[] names = { "m_lostFocusDay", "m_lostFocusHour", "m_lostFocusMin", "m_lostFocusSec" };
 		for (int i = 0; i < names.Length; i++)
 		{
@@ -201,6 +201,16 @@ public class ShootScoreTests : GameTest
 		Assert.Equal("FireCoin", CoinProbe.g_objLast.tag);
 		Assert.Equal(4, m_Skill.m_iCurrentCoinNum);
 		Assert.Equal(2, PlayerProperties.g_GlobalPoint);
+
+		// The skill's last coin, then a press while its count fades out: no coin, and no coin spent.
+		m_Skill.m_iCurrentCoinNum = 1;
+		PlayerProperties.g_GlobalPoint = 5;
+		Press(0);
+		Host.Step();
+		Assert.True(m_Skill.m_bSetFire);
+		Press(0);
+		Assert.Null(CoinProbe.g_objLast);
+		Assert.Equal(4, PlayerProperties.g_GlobalPoint);
 	}
 
 	[Fact]
@@ -314,6 +324,12 @@ public class ShootScoreTests : GameTest
 		ComeBackAfter(50 * 60);
 		Assert.Equal("70", m_Comeback.m_objLabelCoin.GetComponent<UILabel>().text);
 		Assert.Equal(101, PlayerProperties.g_GlobalPoint);
+
+		// Three hours away count as three hours, not one, with the cap raised past them.
+		typeof(UIPointDisplayScript).GetField("m_maxLeaveGold", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(m_Display, 1000);
+		PlayerProperties.g_GlobalPoint = 0;
+		ComeBackAfter(3 * 3600);
+		Assert.Equal(360, PlayerProperties.g_GlobalPoint);
 	}
 
 	[Fact]

@@ -406,7 +406,7 @@ public class ShopMenuDebugTests : GameTest
 		Assert.Equal(6, plate.transform.eulerAngles.y, 3);
 		Assert.Equal(9, weapon.transform.eulerAngles.z, 3);
 		Assert.Equal(0, shoot.renderer.material.mainTextureOffset.y, 3);
-		Assert.Equal(1, venom.renderer.material.mainTextureOffset.y, 3);
+		Assert.Equal(0, venom.renderer.material.mainTextureOffset.y, 3);
 		Assert.Equal(-1, (shoot.transform.rotation * Vector3.forward).z, 3);
 		Assert.Equal(-1, (venom.transform.rotation * Vector3.forward).x, 3);
 		Host.Step(2);

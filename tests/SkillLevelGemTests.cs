@@ -229,6 +229,25 @@ public class SkillLevelGemTests : GameTest
 		Assert.Equal("4", parts[2].GetComponent<UILabel>().text);
 		Host.Run(3);
 		Assert.False(parts[0].activeSelf);
+
+		// The next level-up: the meteor fades out again, not at once.
+		PlayerProperties.g_CurrentLVExp = 13;
+		bool bFaded = false;
+		for (int i = 0; i < 150; i++)
+		{
+			Host.Step();
+			float blend = parts[1].renderer.material.GetFloat("_BlendSum");
+			bFaded |= parts[1].activeSelf && blend > 0 && blend < 1;
+		}
+		Assert.Equal(3, PlayerProperties.g_PlayerLevel);
+		Assert.True(bFaded);
+
+		// Level 100 is the table's last: more experience raises no level.
+		PlayerProperties.g_PlayerLevel = 100;
+		PlayerProperties.g_CurrentLVExp = 200000;
+		GlobalVariableScript.CalculateLVExp();
+		Assert.Equal(100, PlayerProperties.g_PlayerLevel);
+		Assert.Equal(200000, PlayerProperties.g_CurrentLVExp);
 	}
 
 	[Fact]

@@ -66,7 +66,7 @@ public class HelpExplainScript : MonoBehaviour {
 			if (delta.x > m_max_Drag)
 				m_max_Drag = delta.x;
 			
-			if (m_max_Drag < 50.0f && m_min_Drag > 0.0f)
+			if (m_max_Drag < 50.0f && m_max_Drag > 0.0f)
 			{
 				transform.localPosition += new Vector3(delta.x, 0, 0);
 				
@@ -145,6 +145,8 @@ public class HelpExplainScript : MonoBehaviour {
 			m_iPageIndex++;
 		else if (m_isGetToBackPage)
 			m_iPageIndex--;
+		m_isGetToNextPage = false;
+		m_isGetToBackPage = false;
 		
 		float moveValue;
 		m_dicPageMap.TryGetValue(m_iPageIndex, out moveValue);

@@ -146,7 +146,7 @@ public static class GlobalVariableScript  {
 		
 		g_LVMap.TryGetValue(PlayerProperties.g_PlayerLevel, out iLVExp);
 		
-		if(PlayerProperties.g_CurrentLVExp > iLVExp)
+		if(PlayerProperties.g_CurrentLVExp > iLVExp && g_LVMap.ContainsKey(PlayerProperties.g_PlayerLevel + 1))
 		{
 			PlayerProperties.g_CurrentLVExp -= iLVExp;
 			PlayerProperties.g_PlayerLevel += 1;

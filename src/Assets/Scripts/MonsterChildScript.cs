@@ -88,12 +88,11 @@ public class MonsterChildScript : MonoBehaviour
                 }
                 else if (other.gameObject.tag == "VenomCoin")
                 {
-                    f_CollisionCalculate();
                     if (!m_BuilderScript.m_bDoubleDamage)
                     {
                         m_BuilderScript.m_bVenomAttack = true;
                         f_CollisionCalculate();
-                        m_VenomObject = (GameObject)Instantiate(m_pExplore_Venom, m_HitEffect.transform.position, Camera.mainCamera.transform.rotation);
+                        m_VenomObject = (GameObject)Instantiate(m_pExplore_Venom, other.contacts[0].point, Camera.mainCamera.transform.rotation);
                         m_VenomObject.transform.parent = this.gameObject.transform;
                         if (!m_bPumpkin)
                             this.gameObject.renderer.material = m_MatVenom;
@@ -107,6 +106,7 @@ public class MonsterChildScript : MonoBehaviour
                     }
                     else
                     {
+                        f_CollisionCalculate();
                         m_Time = 0;
                     }
                }
@@ -117,7 +117,7 @@ public class MonsterChildScript : MonoBehaviour
 
     public void DestoryVenom()
     {
-        if (m_BuilderScript.m_bDoubleDamage)
+        if (m_BuilderScript.m_bDoubleDamage && (m_bPumpkin || m_VenomObject))
         {
             if (!m_bPumpkin)
             {
@@ -151,7 +151,7 @@ public class MonsterChildScript : MonoBehaviour
 	void Update () {
         if (m_BuilderScript.m_bDoubleDamage)
         {
-            if (m_Time > m_VenomTime)
+            if (m_Time > m_VenomTime && (m_bPumpkin || m_VenomObject))
             {
                 m_Time = 0;
                 if (!m_bPumpkin)

@@ -37,6 +37,7 @@ public class UIShopDialogScript : MonoBehaviour {
 		{
 			gameObject.SetActive (false);
 		}
+		ShopDialogUIRoot.SetActive (false);
 		UICamera.selectedObject=selectedObj;	
 		selectedObj=null;
 	}

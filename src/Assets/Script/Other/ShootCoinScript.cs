@@ -77,6 +77,7 @@ public class ShootCoinScript : MonoBehaviour {
 		float y = m_ShootVelocity.y * m_ShootDirection.y;
 		float z = m_ShootVelocity.z * m_ShootDirection.z;
 		obj.rigidbody.velocity = new Vector3(x, y, z);
+		PlayerProperties.g_GlobalPoint--;
 	}
 	
 	GameObject getCoinObj()
@@ -155,6 +156,5 @@ public class ShootCoinScript : MonoBehaviour {
 			}
 		}
 		
-		PlayerProperties.g_GlobalPoint--;
 	}
 }

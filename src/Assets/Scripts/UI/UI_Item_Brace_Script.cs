@@ -36,7 +36,7 @@ public class UI_Item_Brace_Script : MonoBehaviour {
 																objShift.transform.localPosition.z);
 				
 				//change brace scroll pos
-				m_offset = (objShift.transform.localPosition.y + delta.y - m_min_YPosiiton)/(fMaxPos-m_min_YPosiiton);
+				m_offset = (objShift.transform.localPosition.y - m_min_YPosiiton)/(fMaxPos-m_min_YPosiiton);
 				m_BraceObject.transform.localPosition = new Vector3(m_BraceObject.transform.localPosition.x,
 																	m_min_Brace_y + ((m_max_Brace_y - m_min_Brace_y)*m_offset),
 																	m_BraceObject.transform.localPosition.z);

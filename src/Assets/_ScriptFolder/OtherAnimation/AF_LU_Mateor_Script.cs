@@ -57,7 +57,7 @@ public class AF_LU_Mateor_Script : MonoBehaviour {
 				m_BlendSum -= m_foffsetDel;
 				if(m_BlendSum < 0.0f)
 				{
-					m_BlendSum = 0.0f ;
+					m_BlendSum = 1.0f ;
 					m_isBeginBlend = false;
 					m_iCurrentIndex =0;
 					gameObject.renderer.material.SetFloat("_BlendSum",m_BlendSum);

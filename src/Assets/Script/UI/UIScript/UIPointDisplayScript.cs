@@ -65,7 +65,7 @@ public class UIPointDisplayScript : MonoBehaviour {
 
     void OnApplicationFocus(bool focus) {
         if (focus == false) {
-            m_lostFocusDay = System.DateTime.Now.Day;
+            m_lostFocusDay = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerDay;
             m_lostFocusHour = System.DateTime.Now.Hour;
             m_lostFocusMin = System.DateTime.Now.Minute;
             m_lostFocusSec = System.DateTime.Now.Second;
@@ -75,14 +75,14 @@ public class UIPointDisplayScript : MonoBehaviour {
         else {
 
             if (m_isLostFocus) {
-                m_onFocusDay = System.DateTime.Now.Day;
+                m_onFocusDay = System.DateTime.Now.Ticks / System.TimeSpan.TicksPerDay;
                 m_onFocusHour = System.DateTime.Now.Hour;
                 m_onFocusMin = System.DateTime.Now.Minute;
                 m_onFocusSec = System.DateTime.Now.Second;
 
                 int addGold = 0;
                 if (m_onFocusDay != m_lostFocusDay || m_onFocusHour != m_lostFocusHour) {
-                    float secTime = (m_onFocusMin + 60) - m_lostFocusMin;
+                    float secTime = ((m_onFocusDay - m_lostFocusDay) * 24 + m_onFocusHour - m_lostFocusHour) * 60 + m_onFocusMin - m_lostFocusMin;
                     if (m_lostFocusMin != m_onFocusMin) {
                         secTime *= 60;
                         secTime += (m_onFocusSec) - m_lostFocusSec;

@@ -165,7 +165,7 @@ public class Drop_BaseScript
 		Pro += fTmpPro;
 		if(fTmpData < Pro)
 		{
-			f_DropThingCalculate(0.797f,0.05f,0.05f,0.05f,0.05f,0.002f,
+			f_DropThingCalculate(0.797f,0.05f,0.05f,0.05f,0.05f,0.003f,
                 PresentDirectory_Singeleton.PresentType.Tie_One,
                 PresentDirectory_Singeleton.PresentType.Tie_Two,
                 PresentDirectory_Singeleton.PresentType.Tie_Three,

@@ -44,7 +44,7 @@ public class DropPointEffectScript : MonoBehaviour
 	{
 		if(gameObject.active)
 		{
-			m_DelTime = m_PlayTime * Time.deltaTime;
+			m_DelTime = m_PlayTime;
 
 			if (m_Time > m_DelTime) 
 			{

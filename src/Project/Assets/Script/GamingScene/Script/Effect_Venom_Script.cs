@@ -21,7 +21,7 @@ public class Effect_Venom_Script : MonoBehaviour
 			for(int j = 0;j < m_iRowSum;j++)
 			{
 				m_sTexSet[i * m_iRowSum + j].x = j * wOffset;
-				m_sTexSet[i * m_iRowSum + j].y = (i + 1) * hOffset;
+				m_sTexSet[i * m_iRowSum + j].y = 1.0f - (i + 1) * hOffset;
 			}
 		}
 		this.gameObject.audio.volume = PlayerProperties.getCurrentAudio_Volume();

@@ -37,7 +37,7 @@ public class ControlGiftObjectScript : MonoBehaviour
 															 	 gameObject.transform.localPosition.y + delta.y,
 															 	 gameObject.transform.localPosition.z);
 				
-				m_offset = (gameObject.transform.localPosition.y + delta.y - m_min_YPosiiton)/
+				m_offset = (gameObject.transform.localPosition.y - m_min_YPosiiton)/
 						   (m_max_YPosition - m_min_YPosiiton);
 				
 				m_BraceObject.transform.localPosition = new Vector3(m_BraceObject.transform.localPosition.x ,

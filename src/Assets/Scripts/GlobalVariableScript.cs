@@ -62,7 +62,7 @@ public static class GlobalVariableScript  {
 	//time accelarate
 	public static float g_CurrentTime = Time.timeScale;
 	
-	//[Check] backup some gameobject for use
+	//backup some gameobject for use
 	public static Queue<GameObject> g_queDropObject = new Queue<GameObject>();
 	public static Queue<PresentDirectory_Singeleton.PresentType> g_quePresentType = new Queue<PresentDirectory_Singeleton.PresentType>();
 	public static Queue<int> g_queLevelUpPresent = new Queue<int>();
@@ -71,7 +71,7 @@ public static class GlobalVariableScript  {
 	static Dictionary<int,int> g_LVMap = null;
 	public static Material g_matCurrentCoin = null;
 	
-	//[Check]Calcuate base damage
+	//Calcuate base damage
 	public static float f_CalculateBaseDamage()
 	{
 		if(PlayerProperties.g_PlayerLevel <= 10)
@@ -117,14 +117,14 @@ public static class GlobalVariableScript  {
 		return 1.0f;
 	}
 	
-	//[Check] calculate damage
+	//calculate damage
 	public static void f_CalculateDamage()
 	{
 		float fBaseDamage = f_CalculateBaseDamage();
 		g_CoinDamage = fBaseDamage + PlayerProperties.g_fWeaponDamage;
 	}
 	
-	//[Check] init maplevel table
+	//init maplevel table
 	public static void InitializeLVMap()
 	{
 		int iLVExp = 0;
@@ -139,7 +139,7 @@ public static class GlobalVariableScript  {
 		}
 	}
 	
-	//[Check] Calculate lv exp
+	//Calculate lv exp
 	public static int CalculateLVExp()
 	{
 		int iLVExp = 0;
@@ -157,7 +157,7 @@ public static class GlobalVariableScript  {
 		return iLVExp;
 	}
 	
-	//[Check] set the number of levelup
+	//set the number of levelup
 	public static int CalculateLVUpPresent(int iLevel)
 	{
 		return iLevel*2;

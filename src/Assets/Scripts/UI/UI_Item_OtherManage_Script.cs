@@ -57,7 +57,7 @@ public class UI_Item_OtherManage_Script : MonoBehaviour {
 	//UIButtonKeys
 	public UIButtonKeys btnMenuObj;
 
-	//[Check]refresh all data
+	//refresh all data
 	private void UpdateAllInfo()
 	{
 		UIButtonKeys btnMark = btnMenuObj;
@@ -147,7 +147,7 @@ public class UI_Item_OtherManage_Script : MonoBehaviour {
 		}
 	}
 	
-	//[Check]refresh single data
+	//refresh single data
 	private void UpdateSingle(UILabel Updateobj,UITexture objTex ,int iLevelNum,GameObject obj,int iNeedCoin)
 	{
 		if(!obj.active)
@@ -201,7 +201,7 @@ public class UI_Item_OtherManage_Script : MonoBehaviour {
 	void Start () {
 		
 	}
-	//[Check] refresh single data	
+	//refresh single data	
 	public void	UpdateState(Other_Type eOtherType)
 	{
 		int iId = GetItemID(eOtherType);
@@ -209,7 +209,7 @@ public class UI_Item_OtherManage_Script : MonoBehaviour {
 		UpdateAllInfo();
 	}
 	
-	// [Check]get the corresponding item id 
+	// get the corresponding item id 
 	int GetItemID(Other_Type eOtherType)
 	{
 		switch(eOtherType)

@@ -9,7 +9,7 @@ public class Drop_BaseScript
     protected DropSomethingListenerScript m_scDropLinstener;// 掉落物体监听脚本
 
 
-    // 1. 初始化掉落物体脚本
+    // 初始化掉落物体脚本
     public virtual void f_Initialize(GameObject DropObject)
     {
         m_DropObject = DropObject;

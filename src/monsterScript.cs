@@ -22,14 +22,14 @@ public class monsterScript : MonoBehaviour
 	GameObject []m_ObjectTypeArray = new GameObject[8];
 
 	float []ProArray = new float[8]{
-		0.15f,
-		0.15f,
-		0.13f,
-		0.11f,
-		0.05f,
-		0.15f,
-		0.15f,
-		0.11f
+		GlobalMonsterProfScript.CornNumericalValue.g_AppearPro,
+		GlobalMonsterProfScript.EggplantNumericalValue.g_AppearPro,
+		GlobalMonsterProfScript.OnionNumericalValue.g_AppearPro,
+		GlobalMonsterProfScript.PotatoNumericalValue.g_AppearPro,
+		GlobalMonsterProfScript.PumpkinNumericalValue.g_AppearPro,
+		GlobalMonsterProfScript.RedishNumericalValue.g_AppearPro,
+		GlobalMonsterProfScript.TomatoNumericalValue.g_AppearPro,
+		GlobalMonsterProfScript.MushroomNumericalValue.g_AppearPro
 	};
 
 	public GameObject m_objInitialize;

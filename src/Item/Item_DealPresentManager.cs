@@ -124,7 +124,7 @@ public class Item_DealPresentManager
 	{
 		if(bPresent)
 		{
-			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Tie_One, ref PlayerProperties.g_Present_Tie_Two, ref PlayerProperties.g_Present_Tie_Three, 1))
+			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Tie_One, ref PlayerProperties.g_Present_Tie_Two, ref PlayerProperties.g_Present_Tie_Three, Item_WeaponNeedPressent.Weapon_1.g_iTieSetsNum))
 			{
 				//处理基本设置
 				Deal_PlayerSettings(strCurCoinName, fWeaponDamage, fWeaponExp, matCoin);
@@ -151,7 +151,7 @@ public class Item_DealPresentManager
 	{
 		if(bPresent)
 		{
-			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Tie_One, ref PlayerProperties.g_Present_Tie_Two, ref PlayerProperties.g_Present_Tie_Three, 1, ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, 1))
+			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Tie_One, ref PlayerProperties.g_Present_Tie_Two, ref PlayerProperties.g_Present_Tie_Three, Item_WeaponNeedPressent.Weapon_2.g_iTieSetsNum, ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_2.g_iCapSetsNum))
 			{
 				//处理基本设置
 				Deal_PlayerSettings(strCurCoinName, fWeaponDamage, fWeaponExp, matCoin);
@@ -178,8 +178,8 @@ public class Item_DealPresentManager
 	{
 		if(bPresent)
 		{
-			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Tie_One, ref PlayerProperties.g_Present_Tie_Two, ref PlayerProperties.g_Present_Tie_Three, 1, 
-								ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, 1, ref PlayerProperties.g_Present_Diving_One, ref PlayerProperties.g_Present_Diving_Two, ref PlayerProperties.g_Present_Diving_Three, 1))
+			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Tie_One, ref PlayerProperties.g_Present_Tie_Two, ref PlayerProperties.g_Present_Tie_Three, Item_WeaponNeedPressent.Weapon_3.g_iTieSetsNum, 
+								ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_3.g_iCapSetsNum, ref PlayerProperties.g_Present_Diving_One, ref PlayerProperties.g_Present_Diving_Two, ref PlayerProperties.g_Present_Diving_Three, Item_WeaponNeedPressent.Weapon_3.g_iDivingSetsNum))
 			{
 				//处理基本设置
 				Deal_PlayerSettings(strCurCoinName, fWeaponDamage, fWeaponExp, matCoin);
@@ -206,8 +206,8 @@ public class Item_DealPresentManager
 	{
 		if(bPresent)
 		{
-			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Mask_One, ref PlayerProperties.g_Present_Mask_Two, ref PlayerProperties.g_Present_Mask_Three, 1, 
-								ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, 2, ref PlayerProperties.g_Present_Diving_One, ref PlayerProperties.g_Present_Diving_Two, ref PlayerProperties.g_Present_Diving_Three, 1))
+			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Mask_One, ref PlayerProperties.g_Present_Mask_Two, ref PlayerProperties.g_Present_Mask_Three, Item_WeaponNeedPressent.Weapon_4.g_iMaskSetsNum, 
+								ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_4.g_iCapSetsNum, ref PlayerProperties.g_Present_Diving_One, ref PlayerProperties.g_Present_Diving_Two, ref PlayerProperties.g_Present_Diving_Three, Item_WeaponNeedPressent.Weapon_4.g_iDivingSetsNum))
 			{
 				//处理基本设置
 				Deal_PlayerSettings(strCurCoinName, fWeaponDamage, fWeaponExp, matCoin);
@@ -234,8 +234,8 @@ public class Item_DealPresentManager
 	{
 		if(bPresent)
 		{
-			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Mask_One, ref PlayerProperties.g_Present_Mask_Two, ref PlayerProperties.g_Present_Mask_Three, 1, 
-								ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, 2, ref PlayerProperties.g_Present_Diving_One, ref PlayerProperties.g_Present_Diving_Two, ref PlayerProperties.g_Present_Diving_Three, 2))
+			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Mask_One, ref PlayerProperties.g_Present_Mask_Two, ref PlayerProperties.g_Present_Mask_Three, Item_WeaponNeedPressent.Weapon_5.g_iMaskSetsNum, 
+								ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_5.g_iCapSetsNum, ref PlayerProperties.g_Present_Diving_One, ref PlayerProperties.g_Present_Diving_Two, ref PlayerProperties.g_Present_Diving_Three, Item_WeaponNeedPressent.Weapon_5.g_iDivingSetsNum))
 			{
 				//处理基本设置
 				Deal_PlayerSettings(strCurCoinName, fWeaponDamage, fWeaponExp, matCoin);
@@ -262,8 +262,8 @@ public class Item_DealPresentManager
 	{
 		if(bPresent)
 		{
-			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Mask_One, ref PlayerProperties.g_Present_Mask_Two, ref PlayerProperties.g_Present_Mask_Three, 2, 
-								ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, 3, ref PlayerProperties.g_Present_Diving_One, ref PlayerProperties.g_Present_Diving_Two, ref PlayerProperties.g_Present_Diving_Three, 2))
+			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Mask_One, ref PlayerProperties.g_Present_Mask_Two, ref PlayerProperties.g_Present_Mask_Three, Item_WeaponNeedPressent.Weapon_6.g_iMaskSetsNum, 
+								ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_6.g_iCapSetsNum, ref PlayerProperties.g_Present_Diving_One, ref PlayerProperties.g_Present_Diving_Two, ref PlayerProperties.g_Present_Diving_Three, Item_WeaponNeedPressent.Weapon_6.g_iDivingSetsNum))
 			{
 				//处理基本设置
 				Deal_PlayerSettings(strCurCoinName, fWeaponDamage, fWeaponExp, matCoin);
@@ -290,7 +290,7 @@ public class Item_DealPresentManager
 	{
 		if(bPresent)
 		{
-			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Mask_One, ref PlayerProperties.g_Present_Mask_Two, ref PlayerProperties.g_Present_Mask_Three, 3, ref PlayerProperties.g_Present_PumpkinHead_One, ref PlayerProperties.g_Present_PumpkinHead_Two, ref PlayerProperties.g_Present_PumpkinHead_Three, 1, ref PlayerProperties.g_Present_Diving_One, ref PlayerProperties.g_Present_Diving_Two, ref PlayerProperties.g_Present_Diving_Three, 4))
+			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Mask_One, ref PlayerProperties.g_Present_Mask_Two, ref PlayerProperties.g_Present_Mask_Three, Item_WeaponNeedPressent.Weapon_7.g_iMaskSetsNum, ref PlayerProperties.g_Present_PumpkinHead_One, ref PlayerProperties.g_Present_PumpkinHead_Two, ref PlayerProperties.g_Present_PumpkinHead_Three, Item_WeaponNeedPressent.Weapon_7.g_iPumpkinSetsNum, ref PlayerProperties.g_Present_Diving_One, ref PlayerProperties.g_Present_Diving_Two, ref PlayerProperties.g_Present_Diving_Three, Item_WeaponNeedPressent.Weapon_7.g_iDivingSetsNum))
 			{
 				//处理基本设置
 				Deal_PlayerSettings(strCurCoinName, fWeaponDamage, fWeaponExp, matCoin);
@@ -317,8 +317,8 @@ public class Item_DealPresentManager
 	{
 		if(bPresent)
 		{
-			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Tie_One, ref PlayerProperties.g_Present_Tie_Two, ref PlayerProperties.g_Present_Tie_Three, 6, 
-								ref PlayerProperties.g_Present_PumpkinHead_One, ref PlayerProperties.g_Present_PumpkinHead_Two, ref PlayerProperties.g_Present_PumpkinHead_Three, 2, ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, 5))
+			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Tie_One, ref PlayerProperties.g_Present_Tie_Two, ref PlayerProperties.g_Present_Tie_Three, Item_WeaponNeedPressent.Weapon_8.g_iTieSetsNum, 
+								ref PlayerProperties.g_Present_PumpkinHead_One, ref PlayerProperties.g_Present_PumpkinHead_Two, ref PlayerProperties.g_Present_PumpkinHead_Three, Item_WeaponNeedPressent.Weapon_8.g_iPumpkinSetsNum, ref PlayerProperties.g_Present_Cap_One, ref PlayerProperties.g_Present_Cap_Two, ref PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_8.g_iCapSetsNum))
 			{
 				//处理基本设置
 				Deal_PlayerSettings(strCurCoinName, fWeaponDamage, fWeaponExp, matCoin);
@@ -345,9 +345,9 @@ public class Item_DealPresentManager
 	{
 		if(bPresent)
 		{
-			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Tie_One, ref PlayerProperties.g_Present_Tie_Two, ref PlayerProperties.g_Present_Tie_Three, 7, 
-								ref PlayerProperties.g_Present_PumpkinHead_One, ref PlayerProperties.g_Present_PumpkinHead_Two, ref PlayerProperties.g_Present_PumpkinHead_Three, 3, 
-								ref PlayerProperties.g_Present_Mask_One, ref PlayerProperties.g_Present_Mask_Two, ref PlayerProperties.g_Present_Mask_Three, 5))
+			if(bMaxAndDesNumber(ref PlayerProperties.g_Present_Tie_One, ref PlayerProperties.g_Present_Tie_Two, ref PlayerProperties.g_Present_Tie_Three, Item_WeaponNeedPressent.Weapon_9.g_iTieSetsNum, 
+								ref PlayerProperties.g_Present_PumpkinHead_One, ref PlayerProperties.g_Present_PumpkinHead_Two, ref PlayerProperties.g_Present_PumpkinHead_Three, Item_WeaponNeedPressent.Weapon_9.g_iPumpkinSetsNum, 
+								ref PlayerProperties.g_Present_Mask_One, ref PlayerProperties.g_Present_Mask_Two, ref PlayerProperties.g_Present_Mask_Three, Item_WeaponNeedPressent.Weapon_9.g_iMaskSetsNum))
 			{
 				//处理基本设置
 				Deal_PlayerSettings(strCurCoinName, fWeaponDamage, fWeaponExp,matCoin);
@@ -374,7 +374,7 @@ public class Item_DealPresentManager
 	//武器等级1///////////////////////////////
 	public bool f_Item_Deal_Button_1()
 	{
-		if(bMax(PlayerProperties.g_Present_Tie_One, PlayerProperties.g_Present_Tie_Two, PlayerProperties.g_Present_Tie_Three, 1))
+		if(bMax(PlayerProperties.g_Present_Tie_One, PlayerProperties.g_Present_Tie_Two, PlayerProperties.g_Present_Tie_Three, Item_WeaponNeedPressent.Weapon_1.g_iTieSetsNum))
 		{
 			return true;
 		}
@@ -385,8 +385,8 @@ public class Item_DealPresentManager
 	//武器等级2///////////////////////////////
 	public bool f_Item_Deal_Button_2()
 	{
-		if(bMax(PlayerProperties.g_Present_Tie_One, PlayerProperties.g_Present_Tie_Two, PlayerProperties.g_Present_Tie_Three, 1, 
-					PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, 1))
+		if(bMax(PlayerProperties.g_Present_Tie_One, PlayerProperties.g_Present_Tie_Two, PlayerProperties.g_Present_Tie_Three, Item_WeaponNeedPressent.Weapon_2.g_iTieSetsNum, 
+					PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_2.g_iCapSetsNum))
 		{
 			return true;
 		}
@@ -397,8 +397,8 @@ public class Item_DealPresentManager
 	//武器等级3///////////////////////////////
 	public bool f_Item_Deal_Button_3()
 	{
-		if(bMax(PlayerProperties.g_Present_Tie_One, PlayerProperties.g_Present_Tie_Two, PlayerProperties.g_Present_Tie_Three, 1, 
-					PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, 1,PlayerProperties.g_Present_Diving_One, PlayerProperties.g_Present_Diving_Two, PlayerProperties.g_Present_Diving_Three, 1))
+		if(bMax(PlayerProperties.g_Present_Tie_One, PlayerProperties.g_Present_Tie_Two, PlayerProperties.g_Present_Tie_Three, Item_WeaponNeedPressent.Weapon_3.g_iTieSetsNum, 
+					PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_3.g_iCapSetsNum,PlayerProperties.g_Present_Diving_One, PlayerProperties.g_Present_Diving_Two, PlayerProperties.g_Present_Diving_Three, Item_WeaponNeedPressent.Weapon_3.g_iDivingSetsNum))
 		{
 			return true;
 		}
@@ -409,8 +409,8 @@ public class Item_DealPresentManager
 	//武器等级4///////////////////////////////
 	public bool f_Item_Deal_Button_4()
 	{
-		if(bMax(PlayerProperties.g_Present_Mask_One, PlayerProperties.g_Present_Mask_Two, PlayerProperties.g_Present_Mask_Three, 1, 
-					PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, 2, PlayerProperties.g_Present_Diving_One, PlayerProperties.g_Present_Diving_Two, PlayerProperties.g_Present_Diving_Three, 1))
+		if(bMax(PlayerProperties.g_Present_Mask_One, PlayerProperties.g_Present_Mask_Two, PlayerProperties.g_Present_Mask_Three, Item_WeaponNeedPressent.Weapon_4.g_iMaskSetsNum, 
+					PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_4.g_iCapSetsNum, PlayerProperties.g_Present_Diving_One, PlayerProperties.g_Present_Diving_Two, PlayerProperties.g_Present_Diving_Three, Item_WeaponNeedPressent.Weapon_4.g_iDivingSetsNum))
 		{
 			return true;
 		}
@@ -421,8 +421,8 @@ public class Item_DealPresentManager
 	//武器等级5///////////////////////////////
 	public bool f_Item_Deal_Button_5()
 	{
-		if(bMax(PlayerProperties.g_Present_Mask_One, PlayerProperties.g_Present_Mask_Two, PlayerProperties.g_Present_Mask_Three, 1, 
-					PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, 2, PlayerProperties.g_Present_Diving_One, PlayerProperties.g_Present_Diving_Two, PlayerProperties.g_Present_Diving_Three, 2))
+		if(bMax(PlayerProperties.g_Present_Mask_One, PlayerProperties.g_Present_Mask_Two, PlayerProperties.g_Present_Mask_Three, Item_WeaponNeedPressent.Weapon_5.g_iMaskSetsNum, 
+					PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_5.g_iCapSetsNum, PlayerProperties.g_Present_Diving_One, PlayerProperties.g_Present_Diving_Two, PlayerProperties.g_Present_Diving_Three, Item_WeaponNeedPressent.Weapon_5.g_iDivingSetsNum))
 		{
 			return true;
 		}
@@ -433,8 +433,8 @@ public class Item_DealPresentManager
 	//武器等级6///////////////////////////////
 	public bool f_Item_Deal_Button_6()
 	{
-		if(bMax(PlayerProperties.g_Present_Mask_One, PlayerProperties.g_Present_Mask_Two, PlayerProperties.g_Present_Mask_Three, 2, 
-					PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, 3, PlayerProperties.g_Present_Diving_One, PlayerProperties.g_Present_Diving_Two, PlayerProperties.g_Present_Diving_Three, 2))
+		if(bMax(PlayerProperties.g_Present_Mask_One, PlayerProperties.g_Present_Mask_Two, PlayerProperties.g_Present_Mask_Three, Item_WeaponNeedPressent.Weapon_6.g_iMaskSetsNum, 
+					PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_6.g_iCapSetsNum, PlayerProperties.g_Present_Diving_One, PlayerProperties.g_Present_Diving_Two, PlayerProperties.g_Present_Diving_Three, Item_WeaponNeedPressent.Weapon_6.g_iDivingSetsNum))
 		{
 			return true;
 		}
@@ -445,8 +445,8 @@ public class Item_DealPresentManager
 	//武器等级7///////////////////////////////
 	public bool f_Item_Deal_Button_7()
 	{
-		if(bMax(PlayerProperties.g_Present_Mask_One, PlayerProperties.g_Present_Mask_Two, PlayerProperties.g_Present_Mask_Three, 3, 
-					PlayerProperties.g_Present_PumpkinHead_One, PlayerProperties.g_Present_PumpkinHead_Two, PlayerProperties.g_Present_PumpkinHead_Three, 1, PlayerProperties.g_Present_Diving_One, PlayerProperties.g_Present_Diving_Two, PlayerProperties.g_Present_Diving_Three, 4))
+		if(bMax(PlayerProperties.g_Present_Mask_One, PlayerProperties.g_Present_Mask_Two, PlayerProperties.g_Present_Mask_Three, Item_WeaponNeedPressent.Weapon_7.g_iMaskSetsNum, 
+					PlayerProperties.g_Present_PumpkinHead_One, PlayerProperties.g_Present_PumpkinHead_Two, PlayerProperties.g_Present_PumpkinHead_Three, Item_WeaponNeedPressent.Weapon_7.g_iPumpkinSetsNum, PlayerProperties.g_Present_Diving_One, PlayerProperties.g_Present_Diving_Two, PlayerProperties.g_Present_Diving_Three, Item_WeaponNeedPressent.Weapon_7.g_iDivingSetsNum))
 		{
 			return true;
 		}
@@ -457,8 +457,8 @@ public class Item_DealPresentManager
 	//武器等级8///////////////////////////////
 	public bool f_Item_Deal_Button_8()
 	{
-		if(bMax(PlayerProperties.g_Present_Tie_One, PlayerProperties.g_Present_Tie_Two, PlayerProperties.g_Present_Tie_Three, 6, 
-					PlayerProperties.g_Present_PumpkinHead_One, PlayerProperties.g_Present_PumpkinHead_Two, PlayerProperties.g_Present_PumpkinHead_Three, 2, PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, 5))
+		if(bMax(PlayerProperties.g_Present_Tie_One, PlayerProperties.g_Present_Tie_Two, PlayerProperties.g_Present_Tie_Three, Item_WeaponNeedPressent.Weapon_8.g_iTieSetsNum, 
+					PlayerProperties.g_Present_PumpkinHead_One, PlayerProperties.g_Present_PumpkinHead_Two, PlayerProperties.g_Present_PumpkinHead_Three, Item_WeaponNeedPressent.Weapon_8.g_iPumpkinSetsNum, PlayerProperties.g_Present_Cap_One, PlayerProperties.g_Present_Cap_Two, PlayerProperties.g_Present_Cap_Three, Item_WeaponNeedPressent.Weapon_8.g_iCapSetsNum))
 		{
 			return true;
 		}
@@ -469,8 +469,8 @@ public class Item_DealPresentManager
 	//武器等级9///////////////////////////////
 	public bool f_Item_Deal_Button_9()
 	{
-		if(bMax(PlayerProperties.g_Present_Tie_One, PlayerProperties.g_Present_Tie_Two, PlayerProperties.g_Present_Tie_Three, 7, 
-					PlayerProperties.g_Present_PumpkinHead_One, PlayerProperties.g_Present_PumpkinHead_Two, PlayerProperties.g_Present_PumpkinHead_Three, 3, PlayerProperties.g_Present_Mask_One, PlayerProperties.g_Present_Mask_Two, PlayerProperties.g_Present_Mask_Three, 5))
+		if(bMax(PlayerProperties.g_Present_Tie_One, PlayerProperties.g_Present_Tie_Two, PlayerProperties.g_Present_Tie_Three, Item_WeaponNeedPressent.Weapon_9.g_iTieSetsNum, 
+					PlayerProperties.g_Present_PumpkinHead_One, PlayerProperties.g_Present_PumpkinHead_Two, PlayerProperties.g_Present_PumpkinHead_Three, Item_WeaponNeedPressent.Weapon_9.g_iPumpkinSetsNum, PlayerProperties.g_Present_Mask_One, PlayerProperties.g_Present_Mask_Two, PlayerProperties.g_Present_Mask_Three, Item_WeaponNeedPressent.Weapon_9.g_iMaskSetsNum))
 		{
 			return true;
 		}

@@ -216,51 +216,51 @@ public class UI_Item_OtherManage_Script : MonoBehaviour {
 		{
 		case Other_Type.eOt_3_Coin:
 			{
-				return 0;
+				return (int)UpgradePropertyScript.gameProperty.i3Coin_up;
 			}
 		case Other_Type.eOt_5_Coin:
 			{
-				return 1;
+				return (int)UpgradePropertyScript.gameProperty.i5Coin_up;
 			}
 		case Other_Type.eOt_10_Coin:
 			{
-				return 2;
+				return (int)UpgradePropertyScript.gameProperty.i10Coin_up;
 			}
 		case Other_Type.eOt_Fire_Coin:
 			{
-				return 5;
+				return (int)UpgradePropertyScript.gameProperty.iFireCoin_up;
 			}
 		case Other_Type.eOt_Light_Coin:
 			{
-				return 6;
+				return (int)UpgradePropertyScript.gameProperty.iLightCoin_up;
 			}
 		case Other_Type.eOt_Venom_Coin:
 			{
-				return 7;
+				return (int)UpgradePropertyScript.gameProperty.iVenomCoin_up;
 			}
 		case Other_Type.eOt_Dead_Coin:
 			{
-				return 4;
+				return (int)UpgradePropertyScript.gameProperty.iDeadCoin_up;
 			}
 		case Other_Type.eOt_Double_Coin:
 			{
-				return 3;
+				return (int)UpgradePropertyScript.gameProperty.iDoubleCoin_up;
 			}
 		case Other_Type.eOt_Gem_Blue_Coin:
 			{
-				return 9;
+				return (int)UpgradePropertyScript.gameProperty.iBlueGem_up;
 			}
 		case Other_Type.eOt_Gem_Green_Coin:
 			{
-				return 8;
+				return (int)UpgradePropertyScript.gameProperty.iGreenGem_up;
 			}
 		case Other_Type.eOt_Gem_Red_Coin:
 			{
-				return 10;
+				return (int)UpgradePropertyScript.gameProperty.iRedGem_up;
 			}
 		case Other_Type.eOt_Bouns_Coin:
 			{
-				return 11;
+				return (int)UpgradePropertyScript.gameProperty.iBouns_up;
 			}
 		}
 		return 0;

@@ -64,7 +64,7 @@ public class UISecMenuControlScript : MonoBehaviour {
 
     public void CapExchangeDown() {
         m_ExchangeScript.m_ButtonType = ButtonType.Cap;
-        m_addCoinNumber = 28;
+        m_addCoinNumber = GlobalVariableScript.g_CapExchangeCoinNum;
 
         if (m_isExchangeCoinDisplay) {
             m_scLabelCoin.text = m_addCoinNumber + "";
@@ -73,7 +73,7 @@ public class UISecMenuControlScript : MonoBehaviour {
 
     public void TieExchangeDown() {
         m_ExchangeScript.m_ButtonType = ButtonType.Tie;
-        m_addCoinNumber = 16;
+        m_addCoinNumber = GlobalVariableScript.g_TieExchangeCoinNum;
 
         if (m_isExchangeCoinDisplay) {
             m_scLabelCoin.text = m_addCoinNumber + "";
@@ -82,7 +82,7 @@ public class UISecMenuControlScript : MonoBehaviour {
 
     public void DivingExchangeDown() {
         m_ExchangeScript.m_ButtonType = ButtonType.Diving;
-        m_addCoinNumber = 31;
+        m_addCoinNumber = GlobalVariableScript.g_DivingExchangeCoinNum;
 
         if (m_isExchangeCoinDisplay) {
             m_scLabelCoin.text = m_addCoinNumber + "";
@@ -91,7 +91,7 @@ public class UISecMenuControlScript : MonoBehaviour {
 
     public void MaskExchangeDown() {
         m_ExchangeScript.m_ButtonType = ButtonType.Mask;
-        m_addCoinNumber = 34;
+        m_addCoinNumber = GlobalVariableScript.g_MaskExchangeCoinNum;
 
         if (m_isExchangeCoinDisplay) {
             m_scLabelCoin.text = m_addCoinNumber + "";
@@ -100,7 +100,7 @@ public class UISecMenuControlScript : MonoBehaviour {
 
     public void PumpkinHeadExchangeDown() {
         m_ExchangeScript.m_ButtonType = ButtonType.PumpkinHead;
-        m_addCoinNumber = 40;
+        m_addCoinNumber = GlobalVariableScript.g_PumpkinExchangeCoinNum;
 
         if (m_isExchangeCoinDisplay) {
             m_scLabelCoin.text = m_addCoinNumber + "";
@@ -123,7 +123,7 @@ public class UISecMenuControlScript : MonoBehaviour {
                     PlayerProperties.g_Present_Cap_Three--;
 
                     //gain the point
-                    PlayerProperties.g_GlobalPoint += 28;
+                    PlayerProperties.g_GlobalPoint += GlobalVariableScript.g_CapExchangeCoinNum;
                 }
                 break;
 
@@ -134,7 +134,7 @@ public class UISecMenuControlScript : MonoBehaviour {
                     PlayerProperties.g_Present_Mask_Three--;
 
                     //gain the poin
-                    PlayerProperties.g_GlobalPoint += 34;
+                    PlayerProperties.g_GlobalPoint += GlobalVariableScript.g_MaskExchangeCoinNum;
                 }
                 break;
 
@@ -145,7 +145,7 @@ public class UISecMenuControlScript : MonoBehaviour {
                     PlayerProperties.g_Present_Diving_Three--;
 
                     //gain the point
-                    PlayerProperties.g_GlobalPoint += 31;
+                    PlayerProperties.g_GlobalPoint += GlobalVariableScript.g_DivingExchangeCoinNum;
                 }
                 break;
 
@@ -156,7 +156,7 @@ public class UISecMenuControlScript : MonoBehaviour {
                     PlayerProperties.g_Present_Tie_Three--;
 
                     //gain the point
-                    PlayerProperties.g_GlobalPoint += 16;
+                    PlayerProperties.g_GlobalPoint += GlobalVariableScript.g_TieExchangeCoinNum;
                 }
                 break;
 
@@ -167,7 +167,7 @@ public class UISecMenuControlScript : MonoBehaviour {
                     PlayerProperties.g_Present_PumpkinHead_Three--;
 
                     //gain the point
-                    PlayerProperties.g_GlobalPoint += 40;
+                    PlayerProperties.g_GlobalPoint += GlobalVariableScript.g_PumpkinExchangeCoinNum;
                 }
                 break;
 

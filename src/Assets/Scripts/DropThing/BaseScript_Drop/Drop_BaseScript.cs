@@ -127,12 +127,17 @@ public class Drop_BaseScript
     {
         //玩家掉落一件潜水设备概率
         float fTmpData =  UnityEngine.Random.value;  
-		float fTmpPro = 0.25f;
+		float fTmpPro = GlobalMonsterProfScript.g_DropNum;
 		
 		float Pro = fTmpPro;
 		if(fTmpData < Pro)
 		{
-			f_DropThingCalculate(0.889f,0.05f,0.02f,0.02f,0.02f,0.001f,
+			f_DropThingCalculate(GlobalMonsterProfScript.c_DropSchme_1.g_fProNormal_Coin,
+                GlobalMonsterProfScript.c_DropSchme_1.g_fSpecial_Coin,
+                GlobalMonsterProfScript.c_DropSchme_1.g_fDiving20_1,
+                GlobalMonsterProfScript.c_DropSchme_1.g_fDiving20_2,
+                GlobalMonsterProfScript.c_DropSchme_1.g_fDiving20_3,
+                GlobalMonsterProfScript.c_DropSchme_1.g_fPro500_Coin,
                 PresentDirectory_Singeleton.PresentType.Diving_One,
                 PresentDirectory_Singeleton.PresentType.Diving_Two,
                 PresentDirectory_Singeleton.PresentType.Diving_Three,
@@ -143,7 +148,12 @@ public class Drop_BaseScript
 		Pro += fTmpPro;
 		if(fTmpData < Pro)
 		{
-			f_DropThingCalculate(0.858f,0.05f,0.03f,0.03f,0.03f,0.002f,
+			f_DropThingCalculate(GlobalMonsterProfScript.c_DropSchme_2.g_fProNormal_Coin,
+                GlobalMonsterProfScript.c_DropSchme_2.g_fSpecial_Coin,
+                GlobalMonsterProfScript.c_DropSchme_2.g_fCap30_1,
+                GlobalMonsterProfScript.c_DropSchme_2.g_fCap30_2,
+                GlobalMonsterProfScript.c_DropSchme_2.g_fCap30_3,
+                GlobalMonsterProfScript.c_DropSchme_2.g_fPro500_Coin,
                 PresentDirectory_Singeleton.PresentType.Cap_One,
                 PresentDirectory_Singeleton.PresentType.Cap_Two,
                 PresentDirectory_Singeleton.PresentType.Cap_Three,
@@ -154,7 +164,12 @@ public class Drop_BaseScript
 		Pro += fTmpPro;
 		if(fTmpData < Pro)
 		{
-			f_DropThingCalculate(0.828f,0.05f,0.04f,0.04f,0.04f,0.002f,
+			f_DropThingCalculate(GlobalMonsterProfScript.c_DropSchme_3.g_fProNormal_Coin,
+                GlobalMonsterProfScript.c_DropSchme_3.g_fSpecial_Coin,
+                GlobalMonsterProfScript.c_DropSchme_3.g_fMask40_1,
+                GlobalMonsterProfScript.c_DropSchme_3.g_fMask40_2,
+                GlobalMonsterProfScript.c_DropSchme_3.g_fMask40_3,
+                GlobalMonsterProfScript.c_DropSchme_3.g_fPro500_Coin,
                 PresentDirectory_Singeleton.PresentType.Mask_One,
                 PresentDirectory_Singeleton.PresentType.Mask_Two,
                 PresentDirectory_Singeleton.PresentType.Mask_Three,
@@ -165,7 +180,12 @@ public class Drop_BaseScript
 		Pro += fTmpPro;
 		if(fTmpData < Pro)
 		{
-			f_DropThingCalculate(0.797f,0.05f,0.05f,0.05f,0.05f,0.003f,
+			f_DropThingCalculate(GlobalMonsterProfScript.c_DropSchme_4.g_fProNormal_Coin,
+                GlobalMonsterProfScript.c_DropSchme_4.g_fSpecial_Coin,
+                GlobalMonsterProfScript.c_DropSchme_4.g_fTie50_1,
+                GlobalMonsterProfScript.c_DropSchme_4.g_fTie50_2,
+                GlobalMonsterProfScript.c_DropSchme_4.g_fTie50_3,
+                GlobalMonsterProfScript.c_DropSchme_4.g_fPro500_Coin,
                 PresentDirectory_Singeleton.PresentType.Tie_One,
                 PresentDirectory_Singeleton.PresentType.Tie_Two,
                 PresentDirectory_Singeleton.PresentType.Tie_Three,

@@ -181,7 +181,6 @@ public class BuyButtonScript:MonoBehaviour {
 		
 		PaymentIng=true;
 		
-		int purachseCoin=TranslateIpaCoinCount(this.IapID);
 		string purachseProductId=TranslateIapID(IapID);//iap=10001
 		
 		IPaymentSDK sdkapi=PaymentManager.CurrentPaymentPlatformSDK;

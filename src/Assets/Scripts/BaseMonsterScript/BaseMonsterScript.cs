@@ -57,12 +57,12 @@ public class BaseMonsterScript
 
         AnimationEvent tmpAnimationEvent = new AnimationEvent();
         tmpAnimationEvent.functionName = "DestoryMonster";
-        tmpAnimationEvent.time = (float)m_AnimationClip[m_Dead_State].length;
+        tmpAnimationEvent.time = m_AnimationClip[m_Dead_State].length;
         m_AnimationClip[m_Dead_State].AddEvent(tmpAnimationEvent);
 
         AnimationEvent tmpAnimationEvent_One = new AnimationEvent();
         tmpAnimationEvent_One.functionName = "HitMonster";
-        tmpAnimationEvent_One.time = (float)m_AnimationClip[m_Hit_State].length ;
+        tmpAnimationEvent_One.time = m_AnimationClip[m_Hit_State].length ;
         m_AnimationClip[m_Hit_State].AddEvent(tmpAnimationEvent_One);
 
         m_Animation.Play((m_AnimationClip[m_Normal_State].name));

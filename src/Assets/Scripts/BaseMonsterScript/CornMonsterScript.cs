@@ -11,7 +11,7 @@ public class CornMonsterScript : BaseMonsterScript
 	{
 		base.StartFunction();
 
-        m_CurrentHP = (float)GlobalMonsterProfScript.CornNumericalValue.CalculateCurrentHP();
+        m_CurrentHP = GlobalMonsterProfScript.CornNumericalValue.CalculateCurrentHP();
 		m_SumHP = m_CurrentHP;
 	}
 
@@ -21,7 +21,7 @@ public class CornMonsterScript : BaseMonsterScript
 
 		if(m_isRestoreHP == true)
 		{
-            m_CurrentHP = (float)GlobalMonsterProfScript.CornNumericalValue.CalculateCurrentHP();
+            m_CurrentHP = GlobalMonsterProfScript.CornNumericalValue.CalculateCurrentHP();
 			m_SumHP = m_CurrentHP;
 			m_isRestoreHP = false;
 		}

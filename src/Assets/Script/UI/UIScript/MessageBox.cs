@@ -20,9 +20,6 @@ public class MessageBox : MonoBehaviour
         UIEventListener.Get(btnCancel).onClick = ButtonCancel_Click;
 
         gameObject.SetActive(false);
-
-        UIButtonKeys buttonKeys = btnOK.GetComponent<UIButtonKeys>();
-        
     }
 
     private GameObject selectedObject;

@@ -166,7 +166,7 @@ public class UIPointDisplayScript : MonoBehaviour {
         else {
             if (!m_bSetAddTime) {
                 m_nextAddGoldTime = 30;
-                m_bSetAddTime = true; ;
+                m_bSetAddTime = true;
             }
 
             if (PlayerProperties.g_GlobalPoint > 9999) {

@@ -36,7 +36,7 @@ public class Drop_BaseScript
 				if(i >= 10)
 				{
 					iHundred = i / 10;
-					i -= iHundred * 10;;
+					i -= iHundred * 10;
 				}
 				// 十位
 				if(i >= 5)

@@ -14,8 +14,8 @@ public class Effect_SpecialShoot_Script : MonoBehaviour
 	void Awake()
 	{
 		m_sTexSet = new s_TexPosition[m_iColumnSum * m_iRowSum];
-		float wOffset = 1.0f / (float)m_iRowSum;
-		float hOffset = 1.0f / (float)m_iColumnSum;
+		float wOffset = 1.0f / m_iRowSum;
+		float hOffset = 1.0f / m_iColumnSum;
 		for(int i = 0;i < m_iColumnSum;i++)
 		{
 			for(int j = 0;j < m_iRowSum;j++)

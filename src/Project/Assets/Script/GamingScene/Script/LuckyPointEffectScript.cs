@@ -13,14 +13,14 @@ public class LuckyPointEffectScript : MonoBehaviour
 	void Awake()
 	{
 		float wOffset = 1.0f/m_iColSum;
-		float hOffset = 1.0f/(float)m_iRowSum;
+		float hOffset = 1.0f/m_iRowSum;
 		m_sTextureOffset = new sTextureOffset[m_iColSum * m_iRowSum];
 		for(int i = 0;i < m_iColSum;i++)
 		{
 			for(int j = 0;j < m_iRowSum;j++)
 			{
 				m_sTextureOffset[i * m_iRowSum + j].f_x = j * hOffset;
-				m_sTextureOffset[i * m_iRowSum + j].f_y = wOffset * (float)i;
+				m_sTextureOffset[i * m_iRowSum + j].f_y = wOffset * i;
 			}
 		}
 		m_iCurrentIndex = 0;

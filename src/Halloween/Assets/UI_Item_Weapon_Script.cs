@@ -14,10 +14,10 @@ public class UI_Item_Weapon_Script : MonoBehaviour {
 	
 	void Awake()
 	{
-		UIButtonKeys m_UIButtonKeys = gameObject.GetComponent<UIButtonKeys> ();
+		UIButtonKeys buttonKeys = gameObject.GetComponent<UIButtonKeys> ();
 
 		m_BaseWeapon = new UI_Item_BaseWeapon_Script();
-		m_BaseWeapon.f_Initialize(m_objPanelSelected, m_objPanelLocked, m_objPanelGot, m_UIButtonKeys, m_iWeaponLevel, m_iNeedPlayerLevel, false);
+		m_BaseWeapon.f_Initialize(m_objPanelSelected, m_objPanelLocked, m_objPanelGot, buttonKeys, m_iWeaponLevel, m_iNeedPlayerLevel, false);
 	}
 	
 	public void UpdateState(int iLevel, bool bChange)

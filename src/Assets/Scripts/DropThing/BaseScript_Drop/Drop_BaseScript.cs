@@ -29,24 +29,24 @@ public class Drop_BaseScript
 		{
             if (fTmpData < tmpPro)
             {
-                int iHundred = 0;
                 int iTen = 0;
+                int iOne = 0;
 				int iFive = 0;
-				//  百位
+				// 十位
 				if(i >= 10)
 				{
-					iHundred = i / 10;
-					i -= iHundred * 10;
+					iTen = i / 10;
+					i -= iTen * 10;
 				}
-				// 十位
+				// 五的个数
 				if(i >= 5)
 				{
 					iFive = i / 5;
 					i -= iFive * 5;
 				}
 				// 个位
-				iTen = i;
-				m_scDropLinstener.DropNormalCoin(iTen, iFive, iHundred);
+				iOne = i;
+				m_scDropLinstener.DropNormalCoin(iOne, iFive, iTen);
                 break;
             }
             tmpPro += fProDointData;

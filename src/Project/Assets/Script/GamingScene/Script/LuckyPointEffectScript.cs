@@ -12,15 +12,15 @@ public class LuckyPointEffectScript : MonoBehaviour
 	private int m_iCurrentIndex;
 	void Awake()
 	{
-		float wOffset = 1.0f/m_iColSum;
-		float hOffset = 1.0f/m_iRowSum;
+		float hOffset = 1.0f/m_iColSum;
+		float wOffset = 1.0f/m_iRowSum;
 		m_sTextureOffset = new sTextureOffset[m_iColSum * m_iRowSum];
 		for(int i = 0;i < m_iColSum;i++)
 		{
 			for(int j = 0;j < m_iRowSum;j++)
 			{
-				m_sTextureOffset[i * m_iRowSum + j].f_x = j * hOffset;
-				m_sTextureOffset[i * m_iRowSum + j].f_y = wOffset * i;
+				m_sTextureOffset[i * m_iRowSum + j].f_x = j * wOffset;
+				m_sTextureOffset[i * m_iRowSum + j].f_y = hOffset * i;
 			}
 		}
 		m_iCurrentIndex = 0;
